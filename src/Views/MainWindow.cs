@@ -11,9 +11,8 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using CsvHelper;
 using CsvHelper.Configuration;
-using GroundControl.Communication;
 using TelemetryDecoder.Core;
-using TelemetryDecoder.Core.Converters.ClassMaps;
+using TelemetryDecoder.Converters.ClassMaps;
 using TelemetryDecoder.Core.Domain;
 using TelemetryDecoder.Core.Domain.Dto;
 
@@ -27,7 +26,7 @@ namespace TelemetryDecoder.Views
         /// The monitor exists only between Start and Stop, and it is rebuilt on every Start around
         /// the newly opened port.
         /// </summary>
-        private TncMonitor mTncMon = null;
+        private TNCMonitor mTncMon = null;
         private SerialPort mComPort = null;
         /// <summary>
         /// The report collects every accepted packet for the e-mail. It is never cleared, so a
@@ -42,8 +41,8 @@ namespace TelemetryDecoder.Views
         private readonly BindingList<SecondPacket> mSecondPackets = new BindingList<SecondPacket>();
         private readonly BindingList<ThirdPacket> mThirdPackets = new BindingList<ThirdPacket>();
 
-        private readonly SecondPacketClassMap mSecondPacketClassMap = new SecondPacketClassMap();
-        private readonly ThirdPacketClassMap mThirdPacketClassMap = new ThirdPacketClassMap();
+        private readonly SecondFrameClassMap mSecondPacketClassMap = new SecondFrameClassMap();
+        private readonly ThirdFrameClassMap mThirdPacketClassMap = new ThirdFrameClassMap();
 
         /// <summary>
         /// This flag guards both click handlers, and the language handlers read it to pick the
@@ -83,6 +82,9 @@ namespace TelemetryDecoder.Views
             // The lists are bound before the language is applied. Binding generates the grid
             // columns named after the packet properties, and the language handlers look those
             // columns up by name.
+            // Mono binds a grid again when its handle is made, which drops the header texts that
+            // the language handlers set, so both grid handles are made before binding.
+            IntPtr secondGridHandle = mSecondFrameGrid.Handle, thirdGridHandle = mThirdFrameGrid.Handle;
             mSecondFrameGrid.DataSource = mSecondPackets;
             mThirdFrameGrid.DataSource = mThirdPackets;
             // The product version is appended once at construction. Later language switches do not
@@ -119,9 +121,9 @@ namespace TelemetryDecoder.Views
                 return;
             }
 
-            this.mTncMon = new TncMonitor(this.mComPort);
+            this.mTncMon = new TNCMonitor(this.mComPort);
             // The handler is attached before Start so that the first frame received is not missed.
-            this.mTncMon.FrameDataReceived += this.OnTelemetryReceived;
+            this.mTncMon.TelemetryReceived += this.OnTelemetryReceived;
 
             this.mTncMon.Start();
 
@@ -149,7 +151,7 @@ namespace TelemetryDecoder.Views
 
             // The monitor is stopped before the port is closed, so it is not reading from a closed
             // port.
-            this.mTncMon.FrameDataReceived += this.OnTelemetryReceived;
+            this.mTncMon.TelemetryReceived -= this.OnTelemetryReceived;
             this.mTncMon.Stop();
             this.mComPort.Close();
 
@@ -237,13 +239,13 @@ namespace TelemetryDecoder.Views
             this.mSendTelemetryBtn.Enabled = true;
         }
 
-        private void OnTelemetryReceived(object sender, BytesReceivedEventArgs e)
+        private void OnTelemetryReceived(byte[] data)
         {
             // The monitor's event may be raised off the UI thread, so decoding is posted to the UI
             // thread. The grids are bound to the BindingLists, and those lists and the text box
             // must only be touched there. BeginInvoke queues the work without blocking the caller,
-            // and the lambda captures e.Data for when it runs.
-            this.BeginInvoke(new Action(() => this.DecodeTelemetry(e.Data)));
+            // and the lambda captures data for when it runs.
+            this.BeginInvoke(new Action(() => this.DecodeTelemetry(data)));
         }
 
         #endregion
@@ -328,9 +330,9 @@ namespace TelemetryDecoder.Views
 
         private Task<bool> SendMail(Stream contentStream, string filename)
         {
-            // TaskEx.Run comes from Microsoft.Bcl.Async for .NET 4.0. It runs the blocking SMTP
-            // send on a pool thread, so the window keeps responding.
-            return TaskEx.Run(() =>
+            // Task.Run runs the blocking SMTP send on a pool thread, so the window keeps
+            // responding.
+            return Task.Run(() =>
             {
                 string messageTitle = filename;
 
@@ -366,15 +368,16 @@ namespace TelemetryDecoder.Views
             });
         }
 
-        private static void SaveCsv(string path, IEnumerable records, CsvClassMap map)
+        private static void SaveCsv(string path, IEnumerable records, ClassMap map)
         {
-            // HasExcelSeparator writes a leading "sep=" line, so Excel picks the right delimiter
-            // whatever the regional list separator is.
-            var config = new CsvConfiguration {HasExcelSeparator = true};
+            var config = new Configuration();
 
             // The using block flushes and closes the file even if writing a record throws.
             using (var outputTextWriter = new StreamWriter(path))
             {
+                // A leading "sep=" line makes Excel pick the right delimiter whatever the regional
+                // list separator is. CsvHelper has no setting for it, so it is written here.
+                outputTextWriter.WriteLine("sep=" + config.Delimiter);
                 var writer = new CsvWriter(outputTextWriter, config);
                 // The class map decides which properties become columns and how they are named.
                 // Without it, every public property would be written under its own name.

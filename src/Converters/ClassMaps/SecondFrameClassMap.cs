@@ -1,10 +1,10 @@
 using System.Linq;
 using CsvHelper.Configuration;
-using TelemetryDecoder.Frames;
+using TelemetryDecoder.Core.Domain;
 
 namespace TelemetryDecoder.Converters.ClassMaps
 {
-    internal sealed class SecondFrameClassMap : CsvClassMap<SecondFrame>
+    internal sealed class SecondFrameClassMap : ClassMap<SecondPacket>
     {
         public SecondFrameClassMap()
         {

@@ -1,9 +1,9 @@
 using CsvHelper.Configuration;
-using TelemetryDecoder.Frames;
+using TelemetryDecoder.Core.Domain;
 
 namespace TelemetryDecoder.Converters.ClassMaps
 {
-    internal sealed class ThirdFrameClassMap : CsvClassMap<ThirdFrame>
+    internal sealed class ThirdFrameClassMap : ClassMap<ThirdPacket>
     {
         public ThirdFrameClassMap()
         {
