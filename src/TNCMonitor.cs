@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO.Ports;
+using System.Threading;
 using log4net;
 using TelemetryDecoder.Protocols;
 
@@ -22,6 +23,10 @@ namespace TelemetryDecoder
 
         private bool packetStarted;
         private int receiveoffset;
+        private int startpos;
+
+        private Thread pollThread;
+        private volatile bool polling;
 
         public static readonly ILog logger = LogManager.GetLogger(typeof(TNCMonitor));
 
@@ -57,6 +62,34 @@ namespace TelemetryDecoder
                     }
                 }
             }
+            // Mono never raises DataReceived, so there a thread waits for bytes and hands them to
+            // the same handler until Stop.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                polling = true;
+                pollThread = new Thread(PollPort) { IsBackground = true };
+                pollThread.Start();
+            }
+        }
+
+        private void PollPort()
+        {
+            while (polling)
+            {
+                try
+                {
+                    if (sourcePort.IsOpen && sourcePort.BytesToRead > 0)
+                    {
+                        sourcePort_DataReceived(sourcePort, null);
+                        continue;
+                    }
+                }
+                catch (Exception e)
+                {
+                    logger.Error("Method:" + e.TargetSite, e);
+                }
+                Thread.Sleep(10);
+            }
         }
 
 
@@ -82,6 +115,12 @@ namespace TelemetryDecoder
         public void Stop()
         {
             sourcePort.DataReceived -= sourcePort_DataReceived;
+            polling = false;
+            if (pollThread != null)
+            {
+                pollThread.Join();
+                pollThread = null;
+            }
             if (sourcePort != null)
             {
                 if (sourcePort.IsOpen)
@@ -104,7 +143,7 @@ namespace TelemetryDecoder
             // partial packet.
             if (receiveoffset <= dumpsize && buf.Length <= tempbuffer.Length - receiveoffset)
             {
-                int startpos = 0, endpos = 0;
+                int endpos = 0;
                 buf.CopyTo(tempbuffer, receiveoffset);
                 int realsize = buf.Length;
                 for (int i = receiveoffset; i < receiveoffset + realsize; i++)
@@ -114,8 +153,6 @@ namespace TelemetryDecoder
                     // and opens the next. Back-to-back FENDs pass an empty frame on.
                     if (tempbuffer[i] == KISSImp.FEND)
                     {
-                        // startpos is 0 for a packet carried over from an earlier chunk, so the
-                        // buffer offset of its opening FEND is not used.
                         if (packetStarted)
                         {
                             packetStarted = false;
