@@ -337,12 +337,15 @@ namespace TelemetryDecoder.Views
                 string messageTitle = filename;
 
                 var message = new MailMessage();
-                var smtpClient = new SmtpClient("smtp.gmail.com");
+                // The host comes from system.net/mailSettings in the program's config file.
+                var smtpClient = new SmtpClient();
 
                 message.From = new MailAddress("decoder.sender@mail.example");
                 message.To.Add("telemetry.team@mail.example");
 
                 message.Subject = messageTitle;
+                // Mono sends no message that has attachments and a null body.
+                message.Body = string.Empty;
 
                 // Only the attachment and send steps are inside the try. The task reports failure
                 // as false rather than letting an exception escape.
