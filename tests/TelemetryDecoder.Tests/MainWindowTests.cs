@@ -30,7 +30,7 @@ namespace TelemetryDecoder.Tests
                 // The headers must outlive the grids' handles being made when the window shows.
                 Assert.Equal("ERRORS", window.mSecondFrameGrid.Columns["DEVICE_ERRORS"].HeaderText);
                 Assert.Equal("Device status", Get<DataGridView>(window, "mThirdFrameGrid").Columns["DeviceStatus"].HeaderText);
-                Assert.Equal(new SecondPacket().GetType().GetProperties().Select(p => p.Name),
+                Assert.Equal(typeof(SecondPacket).GetProperties().Select(p => p.Name),
                     window.mSecondFrameGrid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.Name));
             }
         }
