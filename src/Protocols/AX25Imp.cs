@@ -66,10 +66,11 @@ namespace TelemetryDecoder.Protocols
                 // and shifted right by one that gives SSID 2.
                 stringbil.AppendLine("Destination: " + Destination +"-"+((address[6] & 0x1E) >> 1));
                 stringbil.AppendLine("Source: " + Source +"-"+((address[13] & 0x1E) >> 1));
-                // Looks up the control and PID names in the lookup tables, so a control or PID
-                // byte that is not listed throws KeyNotFoundException.
-                stringbil.AppendLine("Control: " + control_dict[control]);
-                stringbil.AppendLine("PID: " + pid_dict[pid]);
+                // Looks up the control and PID names in the lookup tables. A control or PID byte
+                // that is not listed, such as an I-frame's control or the PID 0 of a frame without
+                // data, is written as hex.
+                stringbil.AppendLine("Control: " + (control_dict.ContainsKey(control) ? control_dict[control] : control.ToString("X")));
+                stringbil.AppendLine("PID: " + (pid_dict.ContainsKey(pid) ? pid_dict[pid] : pid.ToString("X")));
                 stringbil.AppendLine("Data: " + Encoding.ASCII.GetString(data));
 
                 return stringbil.ToString();
@@ -96,8 +97,8 @@ namespace TelemetryDecoder.Protocols
                         stb.AppendLine("Control: " + control.ToString("X"));
                         stb.AppendLine("PID: " + pid.ToString("X"));
                         stb.Append("Data: ");
-                        // Data octets are shifted right here as well, the same as address octets.
-                        foreach (char c in data.SelectMany(b => ((byte)(b >> 1)).ToString("X")))
+                        // Data octets are written as they are; only address octets are shifted.
+                        foreach (char c in data.SelectMany(b => b.ToString("X")))
                             stb.Append(c);
                         stb.Append("\n");
                         break;

@@ -22,6 +22,16 @@ namespace TelemetryDecoder.Tests
             Assert.Equal(address, back.address);
             Assert.Equal(data, back.data);
             Assert.StartsWith("Destination: CQ    -0\nSource: XX0AAA-2\nControl: UI_CONTROL\nPID: PID_NO_L3\n", back.ToString().Replace("\r", ""));
+            Assert.EndsWith("Data: 41C0DB42\n", back.ToString("X"));
+        }
+
+        [Fact]
+        public void Frame_WithUnlistedControlOrNoData_PrintsThoseOctetsAsHex()
+        {
+            var address = AX25Imp.CreateAddressV2(new AX25Imp.subaddr("CQ", 0), new AX25Imp.subaddr("XX0AAA", 2), 1);
+            var frame = AX25Imp.CreateFrame(address, (byte)address.Length, new byte[0], 0, AX25Imp.MakeIFrameControl(1, 0, 3), AX25Imp.PID_NO_L3);
+
+            Assert.EndsWith("Control: 26\nPID: 0\nData: \n", frame.ToString().Replace("\r", ""));
         }
 
         [Fact]
