@@ -103,8 +103,8 @@ namespace TelemetryDecoder
             byte[] recvbuffer = new byte[dumpsize];
             try
             {
-                sourcePort.Read(recvbuffer, 0, dumpsize);
-                OnDataReceived(recvbuffer);
+                int read = sourcePort.Read(recvbuffer, 0, dumpsize);
+                OnDataReceived(recvbuffer.Take(read).ToArray());
             }
             catch (Exception ex)
             {
