@@ -3,8 +3,9 @@
 
 An SMTP server on 127.0.0.1 port 587 with STARTTLS, built on Debian's python3-aiosmtpd. At start
 it makes a self-signed certificate for localhost and adds it to Mono's trust store
-(cert-sync --user), so that the program's SmtpClient accepts it. Any login is accepted. Each
-message is saved as a .eml file in the folder given, and a line is printed for it.
+(cert-sync --user), so that the program's SmtpClient accepts it. Any login is accepted, and a
+line is printed with its user name. Each message is saved as a .eml file in the folder given, and
+a line is printed for it.
 
     /usr/bin/python3 stubs/smtp.py FOLDER
 """
@@ -24,6 +25,10 @@ class SaveToFolder:
     def __init__(self, folder):
         self.folder = folder
         self.count = 0
+
+    def login(self, server, session, envelope, mechanism, auth_data):
+        print("login %s" % auth_data.login.decode(), flush=True)
+        return AuthResult(success=True)
 
     async def handle_DATA(self, server, session, envelope):
         self.count += 1
@@ -56,9 +61,10 @@ def main():
     folder = sys.argv[1]
     os.makedirs(folder, exist_ok=True)
     context = make_certificate(tempfile.mkdtemp())
-    controller = Controller(SaveToFolder(folder), hostname="127.0.0.1", port=587,
+    handler = SaveToFolder(folder)
+    controller = Controller(handler, hostname="127.0.0.1", port=587,
                             tls_context=context, require_starttls=True,
-                            authenticator=lambda *args: AuthResult(success=True))
+                            authenticator=handler.login)
     controller.start()
     print("mail stand-in on 127.0.0.1:587, saving to %s" % folder, flush=True)
     try:

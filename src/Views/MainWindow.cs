@@ -337,7 +337,8 @@ namespace TelemetryDecoder.Views
                 string messageTitle = filename;
 
                 var message = new MailMessage();
-                // The host comes from system.net/mailSettings in the program's config file.
+                // The host and the account's login come from system.net/mailSettings in the
+                // program's config file.
                 var smtpClient = new SmtpClient();
 
                 message.From = new MailAddress("decoder.sender@mail.example");
@@ -358,13 +359,18 @@ namespace TelemetryDecoder.Views
                     // Port 587 with EnableSsl set means the connection upgrades to TLS before the
                     // credentials are sent.
                     smtpClient.Port = 587;
-                    smtpClient.Credentials = new System.Net.NetworkCredential("decoder.sender@mail.example", "<SMTP_PASSWORD>");
                     smtpClient.EnableSsl = true;
                     smtpClient.Send(message);
                 }
                 catch
                 {
                     return false;
+                }
+                finally
+                {
+                    // Disposing the message also disposes the attachment and contentStream.
+                    message.Dispose();
+                    smtpClient.Dispose();
                 }
 
                 return true;

@@ -37,6 +37,7 @@ namespace TelemetryDecoder.Tests
                 {
                     Assert.StartsWith("mail stand-in", server.StandardOutput.ReadLine());
                     Assert.True(Send(window));
+                    Assert.Equal("login test.sender", server.StandardOutput.ReadLine());
                 }
                 finally
                 {
