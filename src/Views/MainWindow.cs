@@ -696,8 +696,8 @@ namespace TelemetryDecoder.Views
             this.mSecondFrameGrid.Columns["C_from_SB_all"].HeaderText = "current from solar battery coverter [mA]";
             this.mSecondFrameGrid.Columns["C_Load_all"].HeaderText = "total current [mA]";
             this.mSecondFrameGrid.Columns["T_AB1"].HeaderText = "temperature of battery #1 [°C] (not working)";
-            this.mSecondFrameGrid.Columns["T_AB2"].HeaderText = "temperature of battery #1 [°C] (not set)";
-            this.mSecondFrameGrid.Columns["T_AB3"].HeaderText = "temperature of battery #1 [°C] (not set)";
+            this.mSecondFrameGrid.Columns["T_AB2"].HeaderText = "temperature of battery #2 [°C] (not set)";
+            this.mSecondFrameGrid.Columns["T_AB3"].HeaderText = "temperature of battery #3 [°C] (not set)";
             this.mSecondFrameGrid.Columns["P_SBX"].HeaderText = "capasity of solar panel #1 [mW] (inadequate)";
             this.mSecondFrameGrid.Columns["P_SBY"].HeaderText = "capasity of solar panel #2 [mW] (inadequate)";
             this.mSecondFrameGrid.Columns["P_SBZ"].HeaderText = "capasity of solar panel #3 [mW] (inadequate)";

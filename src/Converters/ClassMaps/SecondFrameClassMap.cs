@@ -35,11 +35,9 @@ namespace TelemetryDecoder.Converters.ClassMaps
             Map(x => x.CAB3).Name("current of battery #3 [mA]");
             Map(x => x.C_from_SB_all).Name("current from solar battery coverter [mA]");
             Map(x => x.C_Load_all).Name("total current [mA]");
-            // Header text is kept as written, so the three battery temperature columns share the
-            // name "battery #1".
             Map(x => x.T_AB1).Name("temperature of battery #1 [°C] not working");
-            Map(x => x.T_AB2).Name("temperature of battery #1 [°C] not set");
-            Map(x => x.T_AB3).Name("temperature of battery #1 [°C] not set");
+            Map(x => x.T_AB2).Name("temperature of battery #2 [°C] not set");
+            Map(x => x.T_AB3).Name("temperature of battery #3 [°C] not set");
             Map(x => x.P_SBX).Name("capasity of solar panel #1 [mW] inadequate");
             Map(x => x.P_SBY).Name("capasity of solar panel #2 [mW] inadequate");
             Map(x => x.P_SBZ).Name("capasity of solar panel #3 [mW] inadequate");
