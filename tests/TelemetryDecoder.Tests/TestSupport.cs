@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using TelemetryDecoder.Protocols;
 using Xunit;
 
 // The window tests share one display and Mono's one WinForms message queue.
@@ -67,14 +68,13 @@ namespace TelemetryDecoder.Tests
 
         /// <summary>
         /// A KISS data frame holding an AX.25 UI frame from XX0AAA to CQ with the given
-        /// information field, FEND and FESC escaped.
+        /// information field, built by the program's own AX25Imp and KISSImp.
         /// </summary>
         public static byte[] KissFrame(byte[] info)
         {
-            var ax25 = new byte[] { 0x86, 0xA2, 0x40, 0x40, 0x40, 0x40, 0xE0, 0xB0, 0xB0, 0x60, 0x82, 0x82, 0x82, 0x61, 0x03, 0xF0 }
-                .Concat(info);
-            var escaped = ax25.SelectMany(b => b == 0xC0 ? new byte[] { 0xDB, 0xDC } : b == 0xDB ? new byte[] { 0xDB, 0xDD } : new[] { b });
-            return new byte[] { 0xC0, 0x00 }.Concat(escaped).Concat(new byte[] { 0xC0 }).ToArray();
+            var address = AX25Imp.CreateAddressV2(new AX25Imp.subaddr("CQ", 0), new AX25Imp.subaddr("XX0AAA", 0), 1);
+            var frame = AX25Imp.CreateFrame(address, (byte)address.Length, info, (ushort)info.Length, AX25Imp.UI_CONTROL, AX25Imp.PID_NO_L3);
+            return KISSImp.WrapFrameIntoKiss(ref frame, KISSImp.DEFAULT_COMMAND);
         }
     }
 }
