@@ -99,11 +99,11 @@ namespace TelemetryDecoder
         /// </summary>
         void sourcePort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            int dumpsize = sourcePort.BytesToRead;
-            byte[] recvbuffer = new byte[dumpsize];
+            int bytesToRead = sourcePort.BytesToRead;
+            byte[] recvbuffer = new byte[bytesToRead];
             try
             {
-                int read = sourcePort.Read(recvbuffer, 0, dumpsize);
+                int read = sourcePort.Read(recvbuffer, 0, bytesToRead);
                 OnDataReceived(recvbuffer.Take(read).ToArray());
             }
             catch (Exception ex)
