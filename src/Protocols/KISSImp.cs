@@ -33,7 +33,7 @@ namespace TelemetryDecoder.Protocols
 
         public static readonly ILog logger = LogManager.GetLogger(typeof(KISSImp));
 
-        #region publc methods
+        #region public methods
 
         /// <summary>
         /// The command byte is written without escaping, so it must not be FEND or FESC.
