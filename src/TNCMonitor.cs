@@ -38,7 +38,7 @@ namespace TelemetryDecoder
             tempbuffer = new byte[dumpsize];
         }
 
-        public System.Int32 Dumpsize
+        public int Dumpsize
         {
             get { return dumpsize; }
             set { dumpsize = value; }
@@ -183,9 +183,8 @@ namespace TelemetryDecoder
 
         private void OnFrameReceived(byte[] frame)
         {
-            byte errors = 0;
-            byte[] fr = frame;
-            AX25Imp.AXFRAME axframe = KISSImp.UnwrapKiss(fr, ref errors);
+            byte errors = KISSImp.NO_ERRORS;
+            AX25Imp.AXFRAME axframe = KISSImp.UnwrapKiss(frame, ref errors);
             if (errors == KISSImp.NO_ERRORS)
             {
                 OnTelemetryReceived(axframe.data);

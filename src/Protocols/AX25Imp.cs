@@ -44,8 +44,7 @@ namespace TelemetryDecoder.Protocols
                     // Address characters are stored shifted left by one bit, so each octet is
                     // shifted right to get ASCII back. Fewer than 6 address octets give a shorter
                     // string rather than an error.
-                    string st = Encoding.ASCII.GetString(address.Take(6).Select(b => (byte)(b >> 1)).ToArray());
-                    return st;
+                    return Encoding.ASCII.GetString(address.Take(6).Select(b => (byte)(b >> 1)).ToArray());
 
                 }
             }
@@ -53,8 +52,7 @@ namespace TelemetryDecoder.Protocols
             {
                 get
                 {
-                    string st = Encoding.ASCII.GetString(address.Skip(7).Take(6).Select(b => (byte)(b >> 1)).ToArray());
-                    return st;
+                    return Encoding.ASCII.GetString(address.Skip(7).Take(6).Select(b => (byte)(b >> 1)).ToArray());
                 }
             }
 
@@ -320,8 +318,7 @@ namespace TelemetryDecoder.Protocols
         public static AXFRAME GetNullFrame()
         {
             
-            AXFRAME frame = CreateFrame(new byte[0], 0, new byte[0], 0, 0x0, 0x0);
-            return frame;
+            return CreateFrame(new byte[0], 0, new byte[0], 0, 0x0, 0x0);
         }
         
         public static void ClearFrame(ref AXFRAME frame)

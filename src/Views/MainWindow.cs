@@ -227,10 +227,9 @@ namespace TelemetryDecoder.Views
             // The stream is rewound to position 0, so the attachment reads the XML from its start.
             var memoryStream = WriteRecordsToMemoryStream();
 
-            var expression = SendMail(memoryStream, filename);
             // The await resumes on the UI thread, so the message box and re-enabling the button
             // below run there.
-            var result = await expression;
+            var result = await SendMail(memoryStream, filename);
 
             // The result is false for any exception during attaching or sending. No error detail
             // reaches the user.
@@ -334,8 +333,6 @@ namespace TelemetryDecoder.Views
             // responding.
             return Task.Run(() =>
             {
-                string messageTitle = filename;
-
                 var message = new MailMessage();
                 // The host and the account's login come from system.net/mailSettings in the
                 // program's config file.
@@ -344,7 +341,7 @@ namespace TelemetryDecoder.Views
                 message.From = new MailAddress("decoder.sender@mail.example");
                 message.To.Add("telemetry.team@mail.example");
 
-                message.Subject = messageTitle;
+                message.Subject = filename;
                 // Mono sends no message that has attachments and a null body.
                 message.Body = string.Empty;
 
